@@ -1,0 +1,326 @@
+using System;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+namespace BiosFlash
+{
+    /// <summary>
+    /// Each public entry point sets a one-shot flag and a file name or text, then runs ThreadProc
+    /// on a new thread and joins it, so every call blocks until the flash work ends.
+    /// </summary>
+    class epConsole
+    {
+        Thread flash_thread;
+        bool g_flash_start = false;
+        bool g_flash_load = false;
+        bool g_set_flash_string_start = false;
+        bool g_get_flash_string_start = false;
+
+        // 1: use thread to run flash function.
+        byte g_load_prog_and_save_2_file_flag = 0;
+        byte g_save_bin_file_as_flash_rom_flag = 0;
+        byte g_save_secure_string_as_flash_rom_flag = 0;
+        byte g_load_secure_string_from_flash_rom_flag = 0;
+
+        // 1:force flash
+        // 2:flash with boot block.
+        int g_flash_mode = 0;
+
+        enum FlashBlock : int 
+        {
+            boot = 0,
+            dmi_escd = 1,
+            main = 2
+        };
+        /// <summary>
+        /// Checks all four flags in turn, so several pending requests would run in this fixed order
+        /// within one thread.
+        /// </summary>
+        public void ThreadProc()
+        {
+            if (g_load_prog_and_save_2_file_flag == 1) 
+            {
+                g_flash_load = true;
+                g_load_prog_and_save_2_file_flag = 0;
+                on_press_LoadProgAndSave2File_button_console();
+                g_flash_load = false;
+            }
+            if (g_save_bin_file_as_flash_rom_flag == 1)
+            {
+                g_flash_start = true;
+                g_save_bin_file_as_flash_rom_flag = 0;
+                // A normal write goes ahead only when the image check returns 0; force mode skips
+                // that result.
+                if((0 == LoadFile2BufAndGetFileCheckSum_console())||((g_flash_mode == 1)))
+                {
+                    on_press_SaveBinFileAsFlashRom_button_console();
+                }
+                g_flash_start = false;
+            }
+            if (g_load_secure_string_from_flash_rom_flag == 1)
+            {
+                g_get_flash_string_start = true;
+                g_load_secure_string_from_flash_rom_flag = 0;
+                on_press_GetSecureString_button_console();
+                g_get_flash_string_start = false;
+            }
+            if (g_save_secure_string_as_flash_rom_flag == 1)
+            {
+                g_set_flash_string_start = true;
+                g_save_secure_string_as_flash_rom_flag = 0;
+                on_press_SetSecureString_button_console();
+                g_set_flash_string_start = false;
+            }
+
+            // Aborts the current thread, its own, as its last step; any code placed after this
+            // line would not run.
+            flash_thread.Abort();
+            GC.Collect();
+
+        }
+        private int LoadFile2BufAndGetFileCheckSum_console()
+        {
+            return on_press_LoadFile2BufAndGetFileCheckSum_button_console();
+        }
+
+        private epFunction epf = new epFunction();
+        private bool g_platform_ok = true;
+
+        private string g_secure_string = "";
+
+        public epConsole()
+        {
+            on_press_InitializeOpen_button_console();
+        }
+        private void on_press_InitializeOpen_button_console()
+        {
+            // Failure is recorded in g_platform_ok, and every later flash operation then does
+            // nothing.
+            if (!epf.on_press_InitializeOpen_button(2))
+            {
+                g_platform_ok = false;
+                return;
+            }
+            g_platform_ok = true;
+        }
+
+        public void on_press_InitializeClose_button_console()
+        {
+            epf.on_press_InitializeClose_button(2);
+        }
+        public void on_press_GetBiosInformation_button_console()
+        { 
+            uint return_var = 0;
+            string str_port_dev_name = "";
+            string str_bios_vendor = "";
+            string str_ec_data = "";
+            string str_key_data = "";
+            epf.on_press_GetBiosInformation_button(2, ref return_var, ref str_port_dev_name, ref str_bios_vendor, ref str_ec_data, ref str_key_data);
+        }
+        public void on_press_GetBiosBlockInfo_button_console()
+        { 
+            uint size = 0, boot_block_start = 0, boot_block_end = 0, de_block_start = 0;
+            uint boot_block_size = 0, de_block_size = 0, escd_block_size = 0;
+            uint boot_block_end_row = 0, de_block_start_row = 0, escd_block_end_row = 0;
+
+            // Uses mode 1, while every other call into epf uses 2.
+            epf.on_press_GetBiosBlockInfo_button(1, ref size, ref boot_block_start, ref boot_block_end, ref de_block_start,
+                                                    ref boot_block_size, ref de_block_size, ref escd_block_size,
+                                                    ref boot_block_end_row, ref de_block_start_row, ref escd_block_end_row);
+        }
+
+        public void on_press_SetBiosBlockInfo_button_console()
+        {
+            if (g_platform_ok)
+            {
+                epf.on_press_SetBiosBlockInfo_button(2);
+            }
+        }
+
+        public void on_press_GetSecureString_button_console()
+        {
+            if (g_platform_ok)
+            {
+                // Reads into the field and prints it to the console.
+                epf.on_press_GetSecureString_button(2, 0, ref g_secure_string);
+                Console.WriteLine(g_secure_string);
+            }            
+        }
+        public void on_press_SetSecureString_button_console()
+        {
+            if (g_platform_ok)
+            {
+                epf.on_press_SetSecureString_button(2, 0,g_secure_string, null);
+            }
+        }
+        public void on_press_SaveBinFileAsFlashRom_button_console()
+        {
+            if (g_platform_ok)
+            {
+                int flash_mode = 0;
+                // Bit 4 is always set; bit 1 is added only for mode 2, the boot block write.
+                flash_mode |= 4;
+                if (g_flash_mode == 2)
+                {
+                    flash_mode |= 1;
+                }
+                epf.on_press_SaveBinFileAsFlashRom_button(2, 0, null, flash_mode);
+                
+            }
+        }
+        public void on_press_VerifyBinFileAndFlashRom_button_console()
+        {
+            if (g_platform_ok)
+            {
+                epf.on_press_VerifyBinFileAndFlashRom_button(2, 0, null);
+            }
+        }
+        public void on_press_SaveFileBootBlockAsFlashRom_button_console()
+        {
+            if (g_platform_ok)
+            {
+                epf.on_press_SaveFileBootBlockAsFlashRom_button(2, 0);
+            }
+        }
+        public void on_press_SaveFileMainBlockAsFlashRom_button_console()
+        {
+            if (g_platform_ok)
+            {
+                epf.on_press_SaveFileMainBlockAsFlashRom_button(2, 0);
+            }
+        }
+        public void on_press_SaveFileESCDBlockAsFlashRom_button_console()
+        {
+            if (g_platform_ok)
+            {
+                epf.on_press_SaveFileESCDBlockAsFlashRom_button(2, 0);
+            }
+        }
+        public void on_press_SaveFileDMIBlockAsFlashRom_button_console()
+        {
+            if (g_platform_ok)
+            {
+                epf.on_press_SaveFileDMIBlockAsFlashRom_button(2, 0);
+            }
+        }
+        public void on_press_EraseBiosFlashRom_button_console()
+        {
+            if (g_platform_ok)
+            {
+                epf.on_press_EraseBiosFlashRom_button(2);
+            }
+        }
+        /// <summary>
+        /// Returns 0 without calling epf when the platform failed to open, so ThreadProc then
+        /// treats the image check as passed.
+        /// </summary>
+        public int on_press_LoadFile2BufAndGetFileCheckSum_button_console()
+        {
+            uint chk_sum = 0;
+            int return_value = 0;
+            if (g_platform_ok == true)
+            {
+                 return_value = epf.on_press_LoadFile2BufAndGetFileCheckSum_button(2, ref chk_sum, null);                    
+            }
+            return return_value;
+        }
+
+        public void on_press_LoadProgAndSave2File_button_console()
+        { 
+            if (g_platform_ok)
+            {
+                epf.on_press_LoadProgAndSave2File_button(2,0,null);
+            }
+        }
+        public void LoadProgAndSave2Filebutton_console(string str)
+        {
+            if(!g_flash_load)
+            {
+                this.g_load_prog_and_save_2_file_flag = 1;
+                // Each backslash is doubled before encoding.
+                string str2 = str.Replace("\\", "\\\\");
+                UnicodeEncoding utf16 = new UnicodeEncoding();
+                byte[] utf16Bytes = utf16.GetBytes(str2);
+                // The buffer is 100 bytes longer than the encoded name, so it always ends in zero
+                // bytes. A 10 character path gives 20 UTF-16 bytes in a 120 byte buffer.
+                epf.image_file_name = new byte[utf16Bytes.Length + 100];
+                for (int i = 0; i < epf.image_file_name.Length; i++) epf.image_file_name[i] = 0x00;
+                utf16Bytes = utf16.GetBytes(str2);
+                for (int i = 0; i < utf16Bytes.Length; i++) epf.image_file_name[i] = utf16Bytes[i];
+
+                flash_thread = new Thread(new ThreadStart((ThreadProc)));
+                flash_thread.Start();
+                flash_thread.Join();
+            }
+            else
+            {
+                Console.WriteLine("Warning!! Now is backuping Flash ROM, please wait...");
+            }
+        }
+        public void SaveBinFileAsFlashRombutton_console(string str, int flash_mode)
+        {
+            if (!g_flash_start)
+            {
+                this.g_save_bin_file_as_flash_rom_flag = 1;
+                string str2 = str.Replace("\\", "\\\\");
+                UnicodeEncoding utf16 = new UnicodeEncoding();
+                byte[] utf16Bytes = utf16.GetBytes(str2);
+                epf.image_file_name = new byte[utf16Bytes.Length + 100];
+                for (int i = 0; i < epf.image_file_name.Length; i++) epf.image_file_name[i] = 0x00;
+                utf16Bytes = utf16.GetBytes(str2);
+                for (int i = 0; i < utf16Bytes.Length; i++) epf.image_file_name[i] = utf16Bytes[i];
+
+                // Must be set before the thread starts, since ThreadProc and the write read it.
+                this.g_flash_mode = flash_mode;
+                flash_thread = new Thread(new ThreadStart((ThreadProc)));
+                flash_thread.Start();
+                flash_thread.Join();                
+            }
+            else
+            {
+                Console.WriteLine("Warning!! Now is flashing, please wait...");
+            }
+
+            
+        }
+        public void GetSecureStringbutton_console(string str)
+        {
+            if (!g_get_flash_string_start)
+            {
+                this.g_load_secure_string_from_flash_rom_flag = 1;
+                flash_thread = new Thread(new ThreadStart((ThreadProc)));
+                flash_thread.Start();
+                flash_thread.Join();
+                
+            }
+            else
+            {
+                Console.WriteLine("Warning!! Now is writing flash, please wait...");
+            }
+        }
+        public void SetSecureStringbutton_console(string str)
+        {
+            if (!g_set_flash_string_start)
+            {
+
+                this.g_save_secure_string_as_flash_rom_flag = 1;
+                // Text without a colon is ignored, but the flag was already set, so the next run
+                // of ThreadProc would also perform this write.
+                if (str.IndexOf(":") == -1)
+                {
+                    return;
+                }
+                string[] secure_datas = str.Split(':');
+                // Only the part before the first colon is stored. "abc:def" stores "abc".
+                this.g_secure_string = secure_datas[0];
+                flash_thread = new Thread(new ThreadStart((ThreadProc)));
+                flash_thread.Start();
+                flash_thread.Join();
+            }
+            else
+            {
+                Console.WriteLine("Warning!! Now is reading flash, please wait...");
+            }
+        }
+    }
+}
