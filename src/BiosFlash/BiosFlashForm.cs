@@ -247,12 +247,12 @@ namespace BiosFlash
             pwd_form.g_biosflash_version = an.Version.ToString();       
         }
         /// <summary>
-        /// Stores the executable's folder without a trailing backslash. For example,
-        /// "C:\Tools\BiosFlash.exe" gives "C:\Tools".
+        /// Stores the executable's folder without a trailing separator, the platform's own. For
+        /// example, "C:\Tools\BiosFlash.exe" gives "C:\Tools".
         /// </summary>
         private void GetCurrentAPLocation()
         {
-            int loaction_number_of_backslash = System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(@"\");
+            int loaction_number_of_backslash = System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(Path.DirectorySeparatorChar);
             g_current_ap_path = System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, loaction_number_of_backslash);
         }
         

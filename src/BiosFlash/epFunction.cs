@@ -99,6 +99,46 @@ namespace BiosFlash
             }
         }
 
+        public unsafe bool on_press_GetBiosInformation_button(int excution_mode, ref uint bios_vendor, ref string build_date, ref string flash_rom_type, ref string flash_rom_id, ref string bios_version)
+        {
+            uint vendor;
+            byte[] build_date_buf = new byte[256];
+            byte[] flash_rom_type_buf = new byte[256];
+            byte[] flash_rom_id_buf = new byte[256];
+            byte[] bios_ver_buf = new byte[256];
+            bool result = false;
+            // The buffers are pinned while the native call fills them. The ref parameters are
+            // assigned only after it succeeds, as in on_press_GetBiosBlockInfo_button.
+            fixed (byte* date = build_date_buf, rom_type = flash_rom_type_buf, rom_id = flash_rom_id_buf, ver = bios_ver_buf)
+            {
+                result = EPF_GetBiosInformation(&vendor, date, rom_type, rom_id, ver);
+            }
+            if (!result)
+            {
+                if (excution_mode == 2)
+                {
+                    Console.WriteLine("Fail to get BIOS infomation!!");
+                }
+                return false;
+            }
+            bios_vendor = vendor;
+            build_date = BufferToString(build_date_buf);
+            flash_rom_type = BufferToString(flash_rom_type_buf);
+            flash_rom_id = BufferToString(flash_rom_id_buf);
+            bios_version = BufferToString(bios_ver_buf);
+            return true;
+        }
+
+        /// <summary>
+        /// Decodes a native string buffer up to its first zero byte, with the same
+        /// Encoding.Default that on_press_CheckSeriallNumber_button encodes with.
+        /// </summary>
+        private static string BufferToString(byte[] buffer)
+        {
+            int length = Array.IndexOf(buffer, (byte)0);
+            return Encoding.Default.GetString(buffer, 0, length < 0 ? buffer.Length : length);
+        }
+
         public unsafe bool on_press_GetBiosBlockInfo_button(int excution_mode, ref uint support_type, ref uint start_addr, ref uint boot_size, ref uint boot_addr, ref uint main_size, ref uint escd_size, ref uint escd_addr, ref uint dmi_size, ref uint dmi_addr, ref uint check_sum)
         {
             uint num;
@@ -169,6 +209,54 @@ namespace BiosFlash
                 return false;
             }
             return true;
+        }
+
+        public unsafe bool on_press_GetSecureString_button(int excution_mode, int win_message, ref string secure_string)
+        {
+            IntPtr intPtr = FindWindow(null, "BIOS Flash");
+            if (excution_mode == 1 && intPtr.Equals(IntPtr.Zero))
+            {
+                MessageBox.Show("Receive windows was not found!!");
+                return false;
+            }
+            byte[] secure_buf = new byte[256];
+            bool result = false;
+            fixed (byte* secure = secure_buf)
+            {
+                result = EPF_GetSecureVendorIDData(secure, intPtr, win_message);
+            }
+            if (!result)
+            {
+                if (excution_mode == 2)
+                {
+                    Console.WriteLine("Get secure string is fail.!!");
+                }
+                return false;
+            }
+            secure_string = BufferToString(secure_buf);
+            return true;
+        }
+
+        public unsafe bool on_press_SetSecureString_button(int excution_mode, int win_message, string secure_string, IWin32Window my_owner)
+        {
+            IntPtr intPtr = FindWindow(null, "BIOS Flash");
+            if (excution_mode == 1 && intPtr.Equals(IntPtr.Zero))
+            {
+                MessageBox.Show(my_owner, "Receive windows was not found!!");
+                return false;
+            }
+            // The string goes to the native call NUL-terminated, in the same Encoding.Default.
+            byte[] secure_buf = Encoding.Default.GetBytes(secure_string + "\0");
+            bool result = false;
+            fixed (byte* secure = secure_buf)
+            {
+                result = EPF_SetSecureVendorIDData(secure, intPtr, win_message);
+            }
+            if (!result && excution_mode == 2)
+            {
+                Console.WriteLine("Set secure string is fail.!!");
+            }
+            return result;
         }
 
         public bool on_press_ProbeFlashRomSecureSupported_button(int win_message)
@@ -429,6 +517,51 @@ namespace BiosFlash
             {
                 Console.WriteLine("EraseBiosFlashRom is fail.");
             }
+        }
+
+        /// <summary>
+        /// Loads the image named by image_file_name into the driver. Returns 0 and the file check
+        /// sum when the image check passes, and 2 when it fails.
+        /// </summary>
+        public unsafe int on_press_LoadFile2BufAndGetFileCheckSum_button(int excution_mode, ref uint file_check_sum, IWin32Window my_owner)
+        {
+            uint check_sum;
+            bool result = false;
+            fixed (byte* file_path = image_file_name)
+            {
+                result = EPF_LoadFile2BufAndGetFileCheckSum(file_path, &check_sum);
+            }
+            if (!result)
+            {
+                if (excution_mode == 2)
+                {
+                    Console.WriteLine("Binary file is loading fail!!");
+                }
+                return 2;
+            }
+            file_check_sum = check_sum;
+            return 0;
+        }
+
+        public unsafe bool on_press_LoadProgAndSave2File_button(int excution_mode, int win_message, IWin32Window my_owner)
+        {
+            bool result = false;
+            IntPtr intPtr = FindWindow(null, "BIOS Flash");
+            // In mode 1 a missing window aborts, as in the save to the flash ROM.
+            if (excution_mode == 1 && intPtr.Equals(IntPtr.Zero))
+            {
+                MessageBox.Show(my_owner, "Receive windows was not found!!");
+                return false;
+            }
+            fixed (byte* file_path = image_file_name)
+            {
+                result = EPF_LoadProgAndSave2File(file_path, intPtr, win_message);
+            }
+            if (!result && excution_mode == 2)
+            {
+                Console.WriteLine("Backup BIOS is fail!!");
+            }
+            return result;
         }
 
         /// <summary>
