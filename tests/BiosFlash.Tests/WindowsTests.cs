@@ -90,15 +90,21 @@ namespace BiosFlash.Tests
             }
         }
 
+        /// <summary>Opens an image through Open... and returns the block dialog.</summary>
+        static Form OpenImage(Desktop desktop, string image)
+        {
+            desktop.Press(desktop.Window, "Open...");
+            desktop.ChooseFile(image, "Open");
+            return desktop.Dialog("Flash Block");
+        }
+
         [Fact]
         public void UpdateWritesTheChosenBlocksThenOffersDefaultsAndReboot()
         {
             string image = chip.Image("image.bin", Chip.Size);
             using (var desktop = new Desktop(() => new BiosFlashForm()))
             {
-                desktop.Press(desktop.Window, "Open...");
-                desktop.ChooseFile(image, "Open");
-                Form blocks = desktop.Dialog("Flash Block");
+                Form blocks = OpenImage(desktop, image);
                 desktop.Do(blocks, () => Desktop.Find<CheckBox>(blocks, "Boot Block").Checked = true);
                 desktop.Press(blocks, "OK");
                 desktop.Answer("Updating BIOS is OK.", "OK");
@@ -117,14 +123,6 @@ namespace BiosFlash.Tests
                 }, History(desktop));
             }
         }
-        /// <summary>Opens an image through Open... and returns the block dialog.</summary>
-        static Form OpenImage(Desktop desktop, string image)
-        {
-            desktop.Press(desktop.Window, "Open...");
-            desktop.ChooseFile(image, "Open");
-            return desktop.Dialog("Flash Block");
-        }
-
         [Fact]
         public void UpdateStopsWhenNoBlockIsCheckedOrTheDialogIsCancelled()
         {
