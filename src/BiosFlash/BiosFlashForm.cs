@@ -477,6 +477,13 @@ namespace BiosFlash
         }
         private void AddListBoxItemAndScrollDown(string item)
         {
+            // The worker thread hands the item to the window's thread: under Mono, scrolling the
+            // list from another thread waits for an X event that the window's thread takes.
+            if (listBoxHistoryRecord.InvokeRequired)
+            {
+                listBoxHistoryRecord.Invoke(new Action<string>(AddListBoxItemAndScrollDown), item);
+                return;
+            }
             listBoxHistoryRecord.Items.Add(item);
             // Selecting the newest item scrolls the list so it stays in view.
             listBoxHistoryRecord.SelectedIndex = (listBoxHistoryRecord.Items.Count - 1);

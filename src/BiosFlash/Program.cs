@@ -17,13 +17,13 @@ namespace BiosFlash
             // Names are compared case-insensitively by lowering both sides.
             processname = processname.ToLower();
             foreach (Process p in process) {
-	                string pname = p.ProcessName.ToLower();
+	                string pname = LowerNameOf(p);
 	                if (pname == processname) {
                         //判断是否有相同的进程名称
                         Process[] Process2 = Process.GetProcesses();
                         foreach (Process p2 in Process2)
                         {
-                            string pname2 = p2.ProcessName.ToLower();
+                            string pname2 = LowerNameOf(p2);
                             if (pname2 == processname && p.Id != p2.Id)
                             {
                                 return true;
@@ -33,6 +33,22 @@ namespace BiosFlash
 	                }
             }
             return false;
+        }
+
+        /// <summary>
+        /// The process's name in lower case, or "" for one that ended before its name was read
+        /// (Mono reads a name only when it is first asked for), which matches no program.
+        /// </summary>
+        private static string LowerNameOf(Process p)
+        {
+            try
+            {
+                return p.ProcessName.ToLower();
+            }
+            catch (InvalidOperationException)
+            {
+                return "";
+            }
         }
         
         [STAThread]

@@ -35,7 +35,7 @@ namespace BiosFlash.Tests
 
         public static byte[] Pattern(int length) => Enumerable.Range(0, length).Select(i => (byte)(i * 7 + 3)).ToArray();
 
-        static byte[] Erased(int length) => Enumerable.Repeat((byte)0xFF, length).ToArray();
+        public static byte[] Erased(int length) => Enumerable.Repeat((byte)0xFF, length).ToArray();
 
         /// <summary>What an erased chip holds after the blocks in area were written from image.</summary>
         public static byte[] Written(byte[] image, int area)

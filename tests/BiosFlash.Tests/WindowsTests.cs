@@ -78,6 +78,30 @@ namespace BiosFlash.Tests
         }
 
         [Fact]
+        public void TheSingleCopyCheckSkipsProcessesThatEndWhileItReadsTheirNames()
+        {
+            MethodInfo isRunning = typeof(BiosFlashForm).Assembly.GetType("BiosFlash.Program").GetMethod("IsRunning");
+            bool done = false;
+            var churn = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                    using (Process shortOne = Process.Start(new ProcessStartInfo("true") { UseShellExecute = false }))
+                        shortOne.WaitForExit();
+            });
+            churn.Start();
+            try
+            {
+                for (int i = 0; i < 300; i++)
+                    Assert.False((bool)isRunning.Invoke(null, new object[] { "BiosFlash" }));
+            }
+            finally
+            {
+                Volatile.Write(ref done, true);
+                churn.Join();
+            }
+        }
+
+        [Fact]
         public void MainWindowShowsTheBoardsInformation()
         {
             using (var desktop = new Desktop(() => new BiosFlashForm()))
@@ -98,6 +122,18 @@ namespace BiosFlash.Tests
             return desktop.Dialog("Flash Block");
         }
 
+        /// <summary>
+        /// Answers the prompts that end an update, the defaults and the reboot one with button, and
+        /// waits for the update to end.
+        /// </summary>
+        static void FinishUpdate(Desktop desktop, string button)
+        {
+            desktop.Answer("Updating BIOS is OK.", "OK");
+            desktop.Answer("Do you want to load BIOS default?", button);
+            desktop.Answer("If you want bring update BIOS into effect right now, you must reboot OS, Do you want to do this?", button);
+            desktop.WaitForWork();
+        }
+
         [Fact]
         public void UpdateWritesTheChosenBlocksThenOffersDefaultsAndReboot()
         {
@@ -107,10 +143,7 @@ namespace BiosFlash.Tests
                 Form blocks = OpenImage(desktop, image);
                 desktop.Do(blocks, () => Desktop.Find<CheckBox>(blocks, "Boot Block").Checked = true);
                 desktop.Press(blocks, "OK");
-                desktop.Answer("Updating BIOS is OK.", "OK");
-                desktop.Answer("Do you want to load BIOS default?", "OK");
-                desktop.Answer("If you want bring update BIOS into effect right now, you must reboot OS, Do you want to do this?", "OK");
-                desktop.WaitForWork();
+                FinishUpdate(desktop, "OK");
 
                 Assert.Equal(Chip.Written(Chip.Pattern(Chip.Size), Chip.Main | Chip.Boot), chip.Bytes);
                 long sum = Chip.Pattern(Chip.Size).Sum(b => (long)b);
@@ -123,6 +156,27 @@ namespace BiosFlash.Tests
                 }, History(desktop));
             }
         }
+
+        [Fact]
+        public void UpdatesInARowFinishOnceTheHistoryMustScroll()
+        {
+            string image = chip.Image("image.bin", Chip.Size);
+            using (var desktop = new Desktop(() => new BiosFlashForm()))
+            {
+                // Each update logs four lines and the list shows about seven, so it scrolls from the
+                // second update on.
+                for (int round = 1; round <= 5; round++)
+                {
+                    File.WriteAllBytes(chip.Rom, Chip.Erased(Chip.Size));
+                    desktop.Press(OpenImage(desktop, image), "OK");
+                    FinishUpdate(desktop, "OK");
+
+                    Assert.Equal(Chip.Written(Chip.Pattern(Chip.Size), Chip.Main), chip.Bytes);
+                    Assert.Equal(4 * round, History(desktop).Length);
+                }
+            }
+        }
+
         [Fact]
         public void UpdateStopsWhenNoBlockIsCheckedOrTheDialogIsCancelled()
         {
@@ -151,10 +205,7 @@ namespace BiosFlash.Tests
             {
                 desktop.Press(OpenImage(desktop, image), "OK");
                 desktop.Answer("Do you want force to burning ROM?", "OK");
-                desktop.Answer("Updating BIOS is OK.", "OK");
-                desktop.Answer("Do you want to load BIOS default?", "Cancel");
-                desktop.Answer("If you want bring update BIOS into effect right now, you must reboot OS, Do you want to do this?", "Cancel");
-                desktop.WaitForWork();
+                FinishUpdate(desktop, "Cancel");
 
                 Assert.Contains("Binary file is loading fail!!", History(desktop));
             }
