@@ -15,13 +15,8 @@ stubs/libUser32.so: stubs/User32.c
 build: stubs/libBiosFlash.so stubs/libUser32.so
 	dotnet build tests/BiosFlash.Tests
 
-# Mono's Windows Forms is not thread-safe: the program's worker thread shows message boxes while
-# its window paints, and now and then that crashes or stops the test host in X. Such a run is
-# made once more; a job that is broken fails both.
-TEST_RUN := timeout 600 xvfb-run -a dotnet test tests/BiosFlash.Tests --no-build
-
 test: build
-	$(TEST_RUN) || $(TEST_RUN)
+	timeout 600 xvfb-run -a dotnet test tests/BiosFlash.Tests --no-build
 
 # The program as a user starts it: make run, or make run ARGS="-r backup.bin".
 run: build

@@ -69,7 +69,7 @@ namespace BiosFlash
                 }
                 else if ((flag == 2) && (gBIOSVendor == 0x0000 ) )
                 {
-                    if (DialogResult.OK == MessageBox.Show(this, "Do you want force to burning ROM?", "", MessageBoxButtons.OKCancel))
+                    if (DialogResult.OK == ShowMessageBox("Do you want force to burning ROM?", "", MessageBoxButtons.OKCancel))
                         SaveBinFileAsFlashRom();
                 }
                 LoadProgAndSave2Filebutton.Enabled = true;
@@ -106,7 +106,7 @@ namespace BiosFlash
             if (flag = epf.on_press_LoadProgAndSave2File_button(1, WM_BIOS_SAVE_TO_FILE, this))
             {
                 AddListBoxItemAndScrollDown("Backup BIOS is successful.");
-                MessageBox.Show(this, "Backup BIOS is successful.");
+                ShowMessageBox("Backup BIOS is successful.", "", MessageBoxButtons.OK);
             }
             else
             {
@@ -359,28 +359,28 @@ namespace BiosFlash
             if (flag = epf.on_press_SaveBinFileAsFlashRom_button(1, WM_SAVE_BIN_FILE_AS_FLASH_ROM, this, fbc.flash_block_area))
             {
                 AddListBoxItemAndScrollDown("Updating BIOS is OK.");  
-                MessageBox.Show(this, "Updating BIOS is OK.");
+                ShowMessageBox("Updating BIOS is OK.", "", MessageBoxButtons.OK);
                 if (flag)
                 {
                     // Defaults are offered before the reboot prompt, since a reboot ends the
                     // session.
-                    if (DialogResult.OK == MessageBox.Show(this, "Do you want to load BIOS default?", "Default Setting", MessageBoxButtons.OKCancel))
+                    if (DialogResult.OK == ShowMessageBox("Do you want to load BIOS default?", "Default Setting", MessageBoxButtons.OKCancel))
                     {
                         if (!epf.on_press_LoadCMOSDefault())
-                            MessageBox.Show(this, "Load BIOS default is fail!!");
+                            ShowMessageBox("Load BIOS default is fail!!", "", MessageBoxButtons.OK);
                     }
 
-                    if (DialogResult.OK == MessageBox.Show(this, "If you want bring update BIOS into effect right now, you must reboot OS, Do you want to do this?", "Reboot OS", MessageBoxButtons.OKCancel))
+                    if (DialogResult.OK == ShowMessageBox("If you want bring update BIOS into effect right now, you must reboot OS, Do you want to do this?", "Reboot OS", MessageBoxButtons.OKCancel))
                     {
                         if (!epf.on_Reboot_OS())
-                            MessageBox.Show(this, "Reboot OS is fail!!");
+                            ShowMessageBox("Reboot OS is fail!!", "", MessageBoxButtons.OK);
                     }
                 }
             }
             else
             {
                 AddListBoxItemAndScrollDown("Updating BIOS is fail!!"); 
-                MessageBox.Show(this, "Updating BIOS is fail!!");
+                ShowMessageBox("Updating BIOS is fail!!", "", MessageBoxButtons.OK);
             }
             this.SaveFileAsFlashRomProgress_label.Visible = false;
             this.SaveAsFlashRomprogressBar.Value = 0;
@@ -487,6 +487,16 @@ namespace BiosFlash
             listBoxHistoryRecord.Items.Add(item);
             // Selecting the newest item scrolls the list so it stays in view.
             listBoxHistoryRecord.SelectedIndex = (listBoxHistoryRecord.Items.Count - 1);
+        }
+        private DialogResult ShowMessageBox(string text, string caption, MessageBoxButtons buttons)
+        {
+            // The worker thread's message boxes are shown on the window's thread too: under Mono,
+            // two threads painting at once crash the program or hang it in X.
+            if (InvokeRequired)
+            {
+                return (DialogResult)Invoke(new Func<string, string, MessageBoxButtons, DialogResult>(ShowMessageBox), text, caption, buttons);
+            }
+            return MessageBox.Show(this, text, caption, buttons);
         }
 
         private void Exitbutton_Click(object sender, EventArgs e)

@@ -124,10 +124,15 @@ namespace BiosFlash.Tests
 
         /// <summary>
         /// Answers the prompts that end an update, the defaults and the reboot one with button, and
-        /// waits for the update to end.
+        /// waits for the update to end. The first prompt must run on the window's thread, not on
+        /// the worker's: under Mono two threads painting at once crash or hang the program.
         /// </summary>
         static void FinishUpdate(Desktop desktop, string button)
         {
+            Form updated = desktop.Dialog("Updating BIOS is OK.");
+            Thread shownOn = null;
+            desktop.Do(updated, () => shownOn = Thread.CurrentThread);
+            Assert.Same(desktop.Read(() => Thread.CurrentThread), shownOn);
             desktop.Answer("Updating BIOS is OK.", "OK");
             desktop.Answer("Do you want to load BIOS default?", button);
             desktop.Answer("If you want bring update BIOS into effect right now, you must reboot OS, Do you want to do this?", button);
