@@ -47,15 +47,15 @@ namespace BiosFlash
                 // method.
                 g_exit_is_ok = false;  
                 // Disables the other operation's button so a flash cannot start while the backup
-                // runs.
-                SaveBinFileAsFlashRombutton.Enabled = false;
+                // runs. The worker's changes to the controls are made on the window's thread.
+                Invoke(new MethodInvoker(delegate { SaveBinFileAsFlashRombutton.Enabled = false; }));
                 LoadProgAndSave2File();
-                SaveBinFileAsFlashRombutton.Enabled = true;
+                Invoke(new MethodInvoker(delegate { SaveBinFileAsFlashRombutton.Enabled = true; }));
                 g_load_prog_and_save_2_file = false;
             }
             if (g_save_bin_file_as_flash_rom)
             {             
-                LoadProgAndSave2Filebutton.Enabled = false;
+                Invoke(new MethodInvoker(delegate { LoadProgAndSave2Filebutton.Enabled = false; }));
                 int flag = -1;
                 // Return codes are 0 for loaded, 1 for cancelled, and anything else for failure.
                 // Only 0 flashes directly.
@@ -72,7 +72,7 @@ namespace BiosFlash
                     if (DialogResult.OK == ShowMessageBox("Do you want force to burning ROM?", "", MessageBoxButtons.OKCancel))
                         SaveBinFileAsFlashRom();
                 }
-                LoadProgAndSave2Filebutton.Enabled = true;
+                Invoke(new MethodInvoker(delegate { LoadProgAndSave2Filebutton.Enabled = true; }));
                 g_save_bin_file_as_flash_rom = false;
                 
             }
@@ -98,9 +98,12 @@ namespace BiosFlash
         private bool LoadProgAndSave2File()
         {
             AddListBoxItemAndScrollDown("Backup BIOS...");  
-            this.LoadAndSave2FileprogressBar.Value = 0;
-            this.LoadAndSave2FileProgress_label.Text = "0%";
-            this.LoadAndSave2FileProgress_label.Visible = true;
+            Invoke(new MethodInvoker(delegate
+            {
+                this.LoadAndSave2FileprogressBar.Value = 0;
+                this.LoadAndSave2FileProgress_label.Text = "0%";
+                this.LoadAndSave2FileProgress_label.Visible = true;
+            }));
            
             bool flag = false;
             if (flag = epf.on_press_LoadProgAndSave2File_button(1, WM_BIOS_SAVE_TO_FILE, this))
@@ -112,8 +115,11 @@ namespace BiosFlash
             {
                 AddListBoxItemAndScrollDown("Cancel or Backup BIOS is fail!!");
             }
-            this.LoadAndSave2FileProgress_label.Visible = false;
-            this.LoadAndSave2FileprogressBar.Value = 0;
+            Invoke(new MethodInvoker(delegate
+            {
+                this.LoadAndSave2FileProgress_label.Visible = false;
+                this.LoadAndSave2FileprogressBar.Value = 0;
+            }));
             
             return flag;
         }
@@ -174,7 +180,7 @@ namespace BiosFlash
             try
             {
                 OpenFileDialog Dlg = new OpenFileDialog();
-                Dlg.InitialDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
+                Dlg.InitialDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 Dlg.Filter = filter;
                 Dlg.FilterIndex = 1;
                 Dlg.RestoreDirectory = true;
@@ -210,7 +216,7 @@ namespace BiosFlash
             try
             {
                 SaveFileDialog Dlg = new SaveFileDialog();
-                Dlg.InitialDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
+                Dlg.InitialDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 Dlg.Filter = filter;
                 Dlg.FilterIndex = 1;
                 Dlg.RestoreDirectory = true;
@@ -271,6 +277,7 @@ namespace BiosFlash
             {
                 MessageBox.Show(this, "Initial API is fail!!");
                 Application.Exit();
+                return;
             }          
             GetCurrentAPLocation();
             GetBiosInformation();
@@ -352,9 +359,12 @@ namespace BiosFlash
         private bool SaveBinFileAsFlashRom()
         {
             AddListBoxItemAndScrollDown("BIOS is Updating now...");
-            this.SaveAsFlashRomprogressBar.Value = 0;
-            this.SaveFileAsFlashRomProgress_label.Text = "0%";
-            this.SaveFileAsFlashRomProgress_label.Visible = true;
+            Invoke(new MethodInvoker(delegate
+            {
+                this.SaveAsFlashRomprogressBar.Value = 0;
+                this.SaveFileAsFlashRomProgress_label.Text = "0%";
+                this.SaveFileAsFlashRomProgress_label.Visible = true;
+            }));
             bool flag = false;
             if (flag = epf.on_press_SaveBinFileAsFlashRom_button(1, WM_SAVE_BIN_FILE_AS_FLASH_ROM, this, fbc.flash_block_area))
             {
@@ -382,8 +392,11 @@ namespace BiosFlash
                 AddListBoxItemAndScrollDown("Updating BIOS is fail!!"); 
                 ShowMessageBox("Updating BIOS is fail!!", "", MessageBoxButtons.OK);
             }
-            this.SaveFileAsFlashRomProgress_label.Visible = false;
-            this.SaveAsFlashRomprogressBar.Value = 0;
+            Invoke(new MethodInvoker(delegate
+            {
+                this.SaveFileAsFlashRomProgress_label.Visible = false;
+                this.SaveAsFlashRomprogressBar.Value = 0;
+            }));
             
             return flag;
         }
@@ -472,7 +485,14 @@ namespace BiosFlash
 
         private void BiosFlashForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closes the API opened in BiosFlashForm_Load when the form closes.
+            // Closing is refused, as Exit is, while a backup or flash is in progress; otherwise the
+            // API opened in BiosFlashForm_Load is closed when the form closes.
+            if (!g_exit_is_ok)
+            {
+                MessageBox.Show(this, "Warning!!, You can not close this application now!!");
+                e.Cancel = true;
+                return;
+            }
             epf.on_press_InitializeClose_button(1);
         }
         private void AddListBoxItemAndScrollDown(string item)

@@ -177,11 +177,13 @@ namespace BiosFlash
                         default:
                             if (!CheckSecondParameter(ops, str, epc))
                                 return false;
+                            ops = Operations.none;
                             break;
                     }
                 }
 
-                return true;
+                // A switch left without its value ran nothing.
+                return (ops == Operations.none);
                 
             
             }

@@ -303,13 +303,13 @@ namespace BiosFlash
             if (!g_set_flash_string_start)
             {
 
-                this.g_save_secure_string_as_flash_rom_flag = 1;
-                // Text without a colon is ignored, but the flag was already set, so the next run
-                // of ThreadProc would also perform this write.
+                // Text without a colon is ignored, and the flag is set only after this check, so
+                // no later run of ThreadProc performs this write.
                 if (str.IndexOf(":") == -1)
                 {
                     return;
                 }
+                this.g_save_secure_string_as_flash_rom_flag = 1;
                 string[] secure_datas = str.Split(':');
                 // Only the part before the first colon is stored. "abc:def" stores "abc".
                 this.g_secure_string = secure_datas[0];

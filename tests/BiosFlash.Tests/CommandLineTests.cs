@@ -98,6 +98,12 @@ namespace BiosFlash.Tests
             Run("-sw", "kept:");
 
             Run("-sw", "abc");
+            // Nor does a later run in the same process, a backup here.
+            Environment.SetEnvironmentVariable("BIOSFLASH_ROM", chip.Rom);
+            var console = new epConsole();
+            console.SetSecureStringbutton_console("abc");
+            console.LoadProgAndSave2Filebutton_console(Path.Combine(chip.Folder, "backup.bin"));
+            console.on_press_InitializeClose_button_console();
 
             Assert.Equal("kept", Run("-sr", "x").Trim());
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -139,12 +140,31 @@ namespace BiosFlash.Tests
             desktop.WaitForWork();
         }
 
+        /// <summary>
+        /// Notes the thread on which each change that the work makes to the buttons and the progress
+        /// labels reaches the window: it must be the window's own, as for the message boxes.
+        /// </summary>
+        static List<Thread> WatchTheWorksChanges(Desktop desktop)
+        {
+            var threads = new List<Thread>();
+            EventHandler note = (sender, e) => { lock (threads) threads.Add(Thread.CurrentThread); };
+            desktop.Do(desktop.Window, () =>
+            {
+                foreach (string name in new[] { "LoadProgAndSave2Filebutton", "SaveBinFileAsFlashRombutton" })
+                    desktop.Named<Button>(name).EnabledChanged += note;
+                foreach (string name in new[] { "LoadAndSave2FileProgress_label", "SaveFileAsFlashRomProgress_label" })
+                    desktop.Named<Label>(name).VisibleChanged += note;
+            });
+            return threads;
+        }
+
         [Fact]
         public void UpdateWritesTheChosenBlocksThenOffersDefaultsAndReboot()
         {
             string image = chip.Image("image.bin", Chip.Size);
             using (var desktop = new Desktop(() => new BiosFlashForm()))
             {
+                List<Thread> changes = WatchTheWorksChanges(desktop);
                 Form blocks = OpenImage(desktop, image);
                 desktop.Do(blocks, () => Desktop.Find<CheckBox>(blocks, "Boot Block").Checked = true);
                 desktop.Press(blocks, "OK");
@@ -159,6 +179,8 @@ namespace BiosFlash.Tests
                     "BIOS is Updating now...",
                     "Updating BIOS is OK.",
                 }, History(desktop));
+                Assert.NotEmpty(changes);
+                Assert.All(changes, thread => Assert.Same(desktop.Read(() => Thread.CurrentThread), thread));
             }
         }
 
@@ -270,6 +292,7 @@ namespace BiosFlash.Tests
             string backup = Path.Combine(chip.Folder, "backup.bin");
             using (var desktop = new Desktop(() => new BiosFlashForm()))
             {
+                List<Thread> changes = WatchTheWorksChanges(desktop);
                 desktop.Press(desktop.Window, "Save...");
                 desktop.ChooseFile(backup, "Save");
                 desktop.Answer("Backup BIOS is successful.", "OK");
@@ -277,6 +300,8 @@ namespace BiosFlash.Tests
 
                 Assert.Equal(chip.Bytes, File.ReadAllBytes(backup));
                 Assert.Equal(new[] { "Backup BIOS...", "Backup BIOS is successful." }, History(desktop));
+                Assert.NotEmpty(changes);
+                Assert.All(changes, thread => Assert.Same(desktop.Read(() => Thread.CurrentThread), thread));
 
                 desktop.Press(desktop.Window, "Clear");
                 desktop.WaitUntil(() => History(desktop).Length == 0);
@@ -312,6 +337,9 @@ namespace BiosFlash.Tests
                 desktop.WaitUntil(() => History(desktop).Contains("Backup BIOS..."));
 
                 desktop.Press(desktop.Window, "Exit");
+                desktop.Answer("Warning!!, You can not close this application now!!", "OK");
+                // Closing the window, as its title bar's close button does, is refused the same way.
+                desktop.Window.BeginInvoke((Action)desktop.Window.Close);
                 desktop.Answer("Warning!!, You can not close this application now!!", "OK");
                 Assert.False(desktop.Closed);
 
