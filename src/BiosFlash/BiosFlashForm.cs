@@ -56,18 +56,18 @@ namespace BiosFlash
             if (g_save_bin_file_as_flash_rom)
             {             
                 Invoke(new MethodInvoker(delegate { LoadProgAndSave2Filebutton.Enabled = false; }));
-                int flag = -1;
+                int return_code = -1;
                 // Return codes are 0 for loaded, 1 for cancelled, and anything else for failure.
                 // Only 0 flashes directly.
-                flag = LoadFile2BufAndGetFileCheckSum();
+                return_code = LoadFile2BufAndGetFileCheckSum();
                 // Exit is blocked only after the image has loaded, so the file dialog and load
                 // step can still be left.
                 g_exit_is_ok = false;
-                if (flag == 0)
+                if (return_code == 0)
                 {
                     SaveBinFileAsFlashRom();
                 }
-                else if ((flag == 2) && (gBIOSVendor == 0x0000 ) )
+                else if ((return_code == 2) && (gBIOSVendor == 0x0000 ) )
                 {
                     if (DialogResult.OK == ShowMessageBox("Do you want force to burning ROM?", "", MessageBoxButtons.OKCancel))
                         SaveBinFileAsFlashRom();
@@ -105,8 +105,8 @@ namespace BiosFlash
                 this.LoadAndSave2FileProgress_label.Visible = true;
             }));
            
-            bool flag = false;
-            if (flag = epf.on_press_LoadProgAndSave2File_button(1, WM_BIOS_SAVE_TO_FILE, this))
+            bool result = false;
+            if (result = epf.on_press_LoadProgAndSave2File_button(1, WM_BIOS_SAVE_TO_FILE, this))
             {
                 AddListBoxItemAndScrollDown("Backup BIOS is successful.");
                 ShowMessageBox("Backup BIOS is successful.", "", MessageBoxButtons.OK);
@@ -121,23 +121,23 @@ namespace BiosFlash
                 this.LoadAndSave2FileprogressBar.Value = 0;
             }));
             
-            return flag;
+            return result;
         }
         
         private void GetBiosInformation()
         {
-            uint pbinary_file_checksum = 0;
+            uint pbios_vendor = 0;
             string pBuildDate = "";
             string prom_type = "";
             string prom_id = "";
             string pbios_version = "";
-            if (!epf.on_press_GetBiosInformation_button(2, ref pbinary_file_checksum, ref pBuildDate, ref prom_type, ref  prom_id, ref pbios_version))
+            if (!epf.on_press_GetBiosInformation_button(2, ref pbios_vendor, ref pBuildDate, ref prom_type, ref  prom_id, ref pbios_version))
             {
                 MessageBox.Show(this, "Fail to get BIOS Build Date, ROM Type and ROM ID!!"); 
             }
             // These fields are assigned whether or not the call succeeded, and gBIOSVendor later
             // decides the block preselection and the force-flash prompt.
-            this.gBIOSVendor = pbinary_file_checksum;
+            this.gBIOSVendor = pbios_vendor;
             this.ROMTypetextBox.Text = prom_type;
             this.ROMIDtextBox.Text = prom_id;
             this.BIOSVersiontextBox.Text = pbios_version;
@@ -148,16 +148,16 @@ namespace BiosFlash
         {
             uint pbinary_file_checksum = 0;
             AddListBoxItemAndScrollDown("BIOS's binary file is loading now...");         
-            int pinit_setting = -1;
-            pinit_setting = epf.on_press_LoadFile2BufAndGetFileCheckSum_button(1, ref pbinary_file_checksum, this);
+            int return_code = -1;
+            return_code = epf.on_press_LoadFile2BufAndGetFileCheckSum_button(1, ref pbinary_file_checksum, this);
 
-            if ( pinit_setting == 0 )
+            if ( return_code == 0 )
             { 
                 // Printed as lowercase hex without a prefix. For example, 0x3a4b5f shows as
                 // "3a4b5f".
                 AddListBoxItemAndScrollDown("BIOS's binary file is OK; file check sum :"+Convert.ToString((long) pbinary_file_checksum, 16));
             }
-            else if (pinit_setting == 1)
+            else if (return_code == 1)
             {
                 AddListBoxItemAndScrollDown("Cancellation!!");
             }
@@ -166,7 +166,7 @@ namespace BiosFlash
                 AddListBoxItemAndScrollDown("Binary file is loading fail!!");
             }
             
-            return pinit_setting;
+            return return_code;
         }
         
         /// <summary>
@@ -258,8 +258,8 @@ namespace BiosFlash
         /// </summary>
         private void GetCurrentAPLocation()
         {
-            int loaction_number_of_backslash = System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(Path.DirectorySeparatorChar);
-            g_current_ap_path = System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, loaction_number_of_backslash);
+            int separator_index = System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(Path.DirectorySeparatorChar);
+            g_current_ap_path = System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, separator_index);
         }
         
         private void UIInitialize()
@@ -365,12 +365,12 @@ namespace BiosFlash
                 this.SaveFileAsFlashRomProgress_label.Text = "0%";
                 this.SaveFileAsFlashRomProgress_label.Visible = true;
             }));
-            bool flag = false;
-            if (flag = epf.on_press_SaveBinFileAsFlashRom_button(1, WM_SAVE_BIN_FILE_AS_FLASH_ROM, this, fbc.flash_block_area))
+            bool result = false;
+            if (result = epf.on_press_SaveBinFileAsFlashRom_button(1, WM_SAVE_BIN_FILE_AS_FLASH_ROM, this, fbc.flash_block_area))
             {
                 AddListBoxItemAndScrollDown("Updating BIOS is OK.");  
                 ShowMessageBox("Updating BIOS is OK.", "", MessageBoxButtons.OK);
-                if (flag)
+                if (result)
                 {
                     // Defaults are offered before the reboot prompt, since a reboot ends the
                     // session.
@@ -398,7 +398,7 @@ namespace BiosFlash
                 this.SaveAsFlashRomprogressBar.Value = 0;
             }));
             
-            return flag;
+            return result;
         }
         
         /// <summary>
@@ -563,10 +563,10 @@ namespace BiosFlash
             }
             protected override void OnPaint(PaintEventArgs e)
             {
-                using (SolidBrush one = new SolidBrush(ForeColor))
+                using (SolidBrush brush = new SolidBrush(ForeColor))
                 {
                     // Drawn at x = -1 to shift the text one pixel left.
-                    e.Graphics.DrawString(Text, Font, one, -1, 0);
+                    e.Graphics.DrawString(Text, Font, brush, -1, 0);
                 }
             }    
         }
@@ -575,7 +575,7 @@ namespace BiosFlash
             GetPassword();
         }
 
-        private void label6_Click(object sender, EventArgs e)
+        private void labelROMIDtext_Click(object sender, EventArgs e)
         {
 
         }

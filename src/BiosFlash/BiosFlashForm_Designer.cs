@@ -275,7 +275,7 @@ namespace BiosFlash
             this.labelROMIDtext.Size = new System.Drawing.Size(78, 14);
             this.labelROMIDtext.TabIndex = 62;
             this.labelROMIDtext.Text = "ROM ID     :";
-            this.labelROMIDtext.Click += new System.EventHandler(this.label6_Click);
+            this.labelROMIDtext.Click += new System.EventHandler(this.labelROMIDtext_Click);
             // 
             // labelBuildDate
             // 

@@ -110,23 +110,23 @@ namespace BiosFlash
         }
         public void on_press_GetBiosInformation_button_console()
         { 
-            uint return_var = 0;
-            string str_port_dev_name = "";
-            string str_bios_vendor = "";
-            string str_ec_data = "";
-            string str_key_data = "";
-            epf.on_press_GetBiosInformation_button(2, ref return_var, ref str_port_dev_name, ref str_bios_vendor, ref str_ec_data, ref str_key_data);
+            uint bios_vendor = 0;
+            string build_date = "";
+            string flash_rom_type = "";
+            string flash_rom_id = "";
+            string bios_version = "";
+            epf.on_press_GetBiosInformation_button(2, ref bios_vendor, ref build_date, ref flash_rom_type, ref flash_rom_id, ref bios_version);
         }
         public void on_press_GetBiosBlockInfo_button_console()
         { 
-            uint size = 0, boot_block_start = 0, boot_block_end = 0, de_block_start = 0;
-            uint boot_block_size = 0, de_block_size = 0, escd_block_size = 0;
-            uint boot_block_end_row = 0, de_block_start_row = 0, escd_block_end_row = 0;
+            uint support_type = 0, start_addr = 0, boot_size = 0, boot_addr = 0;
+            uint main_size = 0, escd_size = 0, escd_addr = 0;
+            uint dmi_size = 0, dmi_addr = 0, check_sum = 0;
 
             // Uses mode 1, while every other call into epf uses 2.
-            epf.on_press_GetBiosBlockInfo_button(1, ref size, ref boot_block_start, ref boot_block_end, ref de_block_start,
-                                                    ref boot_block_size, ref de_block_size, ref escd_block_size,
-                                                    ref boot_block_end_row, ref de_block_start_row, ref escd_block_end_row);
+            epf.on_press_GetBiosBlockInfo_button(1, ref support_type, ref start_addr, ref boot_size, ref boot_addr,
+                                                    ref main_size, ref escd_size, ref escd_addr,
+                                                    ref dmi_size, ref dmi_addr, ref check_sum);
         }
 
         public void on_press_SetBiosBlockInfo_button_console()

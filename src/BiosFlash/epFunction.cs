@@ -141,20 +141,20 @@ namespace BiosFlash
 
         public unsafe bool on_press_GetBiosBlockInfo_button(int excution_mode, ref uint support_type, ref uint start_addr, ref uint boot_size, ref uint boot_addr, ref uint main_size, ref uint escd_size, ref uint escd_addr, ref uint dmi_size, ref uint dmi_addr, ref uint check_sum)
         {
-            uint num;
-            uint num2;
-            uint num3;
-            uint num4;
-            uint num5;
-            uint num6;
-            uint num7;
-            uint num8;
-            uint num9;
-            uint num10;
+            uint type;
+            uint start;
+            uint boot_len;
+            uint boot_start;
+            uint main_len;
+            uint escd_len;
+            uint escd_start;
+            uint dmi_len;
+            uint dmi_start;
+            uint sum;
             // The native call writes through pointers to these stack locals. The ref parameters
             // are assigned only after it succeeds, so on failure the caller's variables keep their
             // old values.
-            if (!EPF_GetBiosBlockInfo(&num, &num2, &num3, &num4, &num5, &num6, &num7, &num8, &num9, &num10))
+            if (!EPF_GetBiosBlockInfo(&type, &start, &boot_len, &boot_start, &main_len, &escd_len, &escd_start, &dmi_len, &dmi_start, &sum))
             {
                 if (excution_mode == 2)
                 {
@@ -162,16 +162,16 @@ namespace BiosFlash
                 }
                 return false;
             }
-            support_type = num;
-            start_addr = num2;
-            boot_size = num3;
-            boot_addr = num4;
-            main_size = num5;
-            escd_size = num6;
-            escd_addr = num7;
-            dmi_size = num8;
-            dmi_addr = num9;
-            check_sum = num10;
+            support_type = type;
+            start_addr = start;
+            boot_size = boot_len;
+            boot_addr = boot_start;
+            main_size = main_len;
+            escd_size = escd_len;
+            escd_addr = escd_start;
+            dmi_size = dmi_len;
+            dmi_addr = dmi_start;
+            check_sum = sum;
             return true;
         }
 
@@ -192,15 +192,15 @@ namespace BiosFlash
 
         public bool on_press_SetMACString_button(int excution_mode, int win_message, IWin32Window my_owner)
         {
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
             // In mode 1 a missing window aborts. Otherwise the native call runs with a zero
             // handle.
-            if (excution_mode == 1 && intPtr.Equals(IntPtr.Zero))
+            if (excution_mode == 1 && hWnd.Equals(IntPtr.Zero))
             {
                 MessageBox.Show(my_owner, "Receive windows was not found!!");
                 return false;
             }
-            if (!EPF_SetSecureBoardIDData(intPtr, win_message))
+            if (!EPF_SetSecureBoardIDData(hWnd, win_message))
             {
                 if (excution_mode == 2)
                 {
@@ -213,8 +213,8 @@ namespace BiosFlash
 
         public unsafe bool on_press_GetSecureString_button(int excution_mode, int win_message, ref string secure_string)
         {
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
-            if (excution_mode == 1 && intPtr.Equals(IntPtr.Zero))
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
+            if (excution_mode == 1 && hWnd.Equals(IntPtr.Zero))
             {
                 MessageBox.Show("Receive windows was not found!!");
                 return false;
@@ -223,7 +223,7 @@ namespace BiosFlash
             bool result = false;
             fixed (byte* secure = secure_buf)
             {
-                result = EPF_GetSecureVendorIDData(secure, intPtr, win_message);
+                result = EPF_GetSecureVendorIDData(secure, hWnd, win_message);
             }
             if (!result)
             {
@@ -239,8 +239,8 @@ namespace BiosFlash
 
         public unsafe bool on_press_SetSecureString_button(int excution_mode, int win_message, string secure_string, IWin32Window my_owner)
         {
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
-            if (excution_mode == 1 && intPtr.Equals(IntPtr.Zero))
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
+            if (excution_mode == 1 && hWnd.Equals(IntPtr.Zero))
             {
                 MessageBox.Show(my_owner, "Receive windows was not found!!");
                 return false;
@@ -250,7 +250,7 @@ namespace BiosFlash
             bool result = false;
             fixed (byte* secure = secure_buf)
             {
-                result = EPF_SetSecureVendorIDData(secure, intPtr, win_message);
+                result = EPF_SetSecureVendorIDData(secure, hWnd, win_message);
             }
             if (!result && excution_mode == 2)
             {
@@ -261,27 +261,27 @@ namespace BiosFlash
 
         public bool on_press_ProbeFlashRomSecureSupported_button(int win_message)
         {
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
             // This method and the next one always report through a message box, whatever the mode.
             // They return false both for a missing window and for a failed native call, so the
             // caller cannot tell the two apart.
-            if (intPtr.Equals(IntPtr.Zero))
+            if (hWnd.Equals(IntPtr.Zero))
             {
                 MessageBox.Show("Receive windows was not found!!");
                 return false;
             }
-            return EPF_ProbeFlashRomSecureSupported(intPtr, win_message);
+            return EPF_ProbeFlashRomSecureSupported(hWnd, win_message);
         }
 
         public bool on_press_CheckSecureMACIsExist_button(int win_message)
         {
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
-            if (intPtr.Equals(IntPtr.Zero))
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
+            if (hWnd.Equals(IntPtr.Zero))
             {
                 MessageBox.Show("Receive windows was not found!!");
                 return false;
             }
-            return EPF_CheckSecureBoardIDIsExist(intPtr, win_message);
+            return EPF_CheckSecureBoardIDIsExist(hWnd, win_message);
         }
 
         public bool on_press_SaveBinFileAsFlashRom_button(int excution_mode, int win_message, IWin32Window my_owner, int flash_area)
@@ -289,22 +289,22 @@ namespace BiosFlash
             bool result = false;
             // The native library gets the handle of the window titled "BIOS Flash" together with
             // win_message; FindWindow matches only the exact title.
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
             // In mode 1 a missing window aborts. In any other mode the native call still runs and
             // receives a zero window handle.
-            if (excution_mode == 1 && intPtr.Equals(IntPtr.Zero))
+            if (excution_mode == 1 && hWnd.Equals(IntPtr.Zero))
             {
                 MessageBox.Show(my_owner, "Receive windows was not found!!");
                 return false;
             }
-            int num = 0;
-            int num2 = 2;
+            int attempt = 0;
+            int attempts = 2;
             // At most two attempts are made, with a 500 ms pause after each failure, including the
-            // last one. A success breaks out while num is below num2, so num equals num2 (2) only
-            // when both attempts failed.
-            for (num = 0; num < num2; num++)
+            // last one. A success breaks out while attempt is below attempts, so attempt equals
+            // attempts (2) only when both attempts failed.
+            for (attempt = 0; attempt < attempts; attempt++)
             {
-                result = EPF_SaveBinFileAsFlashRom(intPtr, win_message, flash_area);
+                result = EPF_SaveBinFileAsFlashRom(hWnd, win_message, flash_area);
                 if (result)
                 {
                     break;
@@ -313,7 +313,7 @@ namespace BiosFlash
             }
             // Only console mode reports the final failure here. In mode 1 the caller must act on
             // the returned false.
-            if (num == num2 && excution_mode == 2)
+            if (attempt == attempts && excution_mode == 2)
             {
                 Console.WriteLine("BIOS Updating is fail!!");
             }
@@ -322,17 +322,17 @@ namespace BiosFlash
 
         public bool on_press_VerifyBinFileAndFlashRom_button(int excution_mode, int win_message, IWin32Window my_owner)
         {
-            bool flag = false;
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
+            bool result = false;
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
             // In mode 1 a missing window aborts. Otherwise verification still runs with a zero
             // handle.
-            if (excution_mode == 1 && intPtr.Equals(IntPtr.Zero))
+            if (excution_mode == 1 && hWnd.Equals(IntPtr.Zero))
             {
                 MessageBox.Show(my_owner, "Receive windows was not found!!");
                 return false;
             }
             // Failure is reported in both modes; success produces no message.
-            if (!(flag = EPF_VerifyBinFileAndFlashRom(intPtr, win_message)))
+            if (!(result = EPF_VerifyBinFileAndFlashRom(hWnd, win_message)))
             {
                 if (excution_mode == 1)
                 {
@@ -343,7 +343,7 @@ namespace BiosFlash
                     Console.WriteLine("Verification is fail!!");
                 }
             }
-            return flag;
+            return result;
         }
 
         public void on_press_SaveFileBootBlockAsFlashRom_button(int excution_mode, int win_message)
@@ -351,12 +351,12 @@ namespace BiosFlash
             // Block type 1 is the BOOT block. The MAIN, ESCD and DMI variants below pass 2, 3 and
             // 4 and differ only in that byte and in the message text.
             byte type = 1;
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
             // Unlike the full save, a missing window aborts in every mode, and the native call is
             // skipped.
-            if (!intPtr.Equals(IntPtr.Zero))
+            if (!hWnd.Equals(IntPtr.Zero))
             {
-                if (EPF_SaveBinFileAsFlashRomBlock(type, intPtr, win_message))
+                if (EPF_SaveBinFileAsFlashRomBlock(type, hWnd, win_message))
                 {
                     if (excution_mode == 1)
                     {
@@ -389,10 +389,10 @@ namespace BiosFlash
         public void on_press_SaveFileMainBlockAsFlashRom_button(int excution_mode, int win_message)
         {
             byte type = 2;
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
-            if (!intPtr.Equals(IntPtr.Zero))
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
+            if (!hWnd.Equals(IntPtr.Zero))
             {
-                if (EPF_SaveBinFileAsFlashRomBlock(type, intPtr, win_message))
+                if (EPF_SaveBinFileAsFlashRomBlock(type, hWnd, win_message))
                 {
                     if (excution_mode == 1)
                     {
@@ -425,10 +425,10 @@ namespace BiosFlash
         public void on_press_SaveFileESCDBlockAsFlashRom_button(int excution_mode, int win_message)
         {
             byte type = 3;
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
-            if (!intPtr.Equals(IntPtr.Zero))
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
+            if (!hWnd.Equals(IntPtr.Zero))
             {
-                if (EPF_SaveBinFileAsFlashRomBlock(type, intPtr, win_message))
+                if (EPF_SaveBinFileAsFlashRomBlock(type, hWnd, win_message))
                 {
                     if (excution_mode == 1)
                     {
@@ -461,10 +461,10 @@ namespace BiosFlash
         public void on_press_SaveFileDMIBlockAsFlashRom_button(int excution_mode, int win_message)
         {
             byte type = 4;
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
-            if (!intPtr.Equals(IntPtr.Zero))
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
+            if (!hWnd.Equals(IntPtr.Zero))
             {
-                if (EPF_SaveBinFileAsFlashRomBlock(type, intPtr, win_message))
+                if (EPF_SaveBinFileAsFlashRomBlock(type, hWnd, win_message))
                 {
                     if (excution_mode == 1)
                     {
@@ -546,16 +546,16 @@ namespace BiosFlash
         public unsafe bool on_press_LoadProgAndSave2File_button(int excution_mode, int win_message, IWin32Window my_owner)
         {
             bool result = false;
-            IntPtr intPtr = FindWindow(null, "BIOS Flash");
+            IntPtr hWnd = FindWindow(null, "BIOS Flash");
             // In mode 1 a missing window aborts, as in the save to the flash ROM.
-            if (excution_mode == 1 && intPtr.Equals(IntPtr.Zero))
+            if (excution_mode == 1 && hWnd.Equals(IntPtr.Zero))
             {
                 MessageBox.Show(my_owner, "Receive windows was not found!!");
                 return false;
             }
             fixed (byte* file_path = image_file_name)
             {
-                result = EPF_LoadProgAndSave2File(file_path, intPtr, win_message);
+                result = EPF_LoadProgAndSave2File(file_path, hWnd, win_message);
             }
             if (!result && excution_mode == 2)
             {
