@@ -56,10 +56,9 @@ namespace BiosFlash
             if (g_save_bin_file_as_flash_rom)
             {             
                 Invoke(new MethodInvoker(delegate { LoadProgAndSave2Filebutton.Enabled = false; }));
-                int return_code = -1;
                 // Return codes are 0 for loaded, 1 for cancelled, and anything else for failure.
                 // Only 0 flashes directly.
-                return_code = LoadFile2BufAndGetFileCheckSum();
+                int return_code = LoadFile2BufAndGetFileCheckSum();
                 // Exit is blocked only after the image has loaded, so the file dialog and load
                 // step can still be left.
                 g_exit_is_ok = false;
@@ -148,8 +147,7 @@ namespace BiosFlash
         {
             uint pbinary_file_checksum = 0;
             AddListBoxItemAndScrollDown("BIOS's binary file is loading now...");         
-            int return_code = -1;
-            return_code = epf.on_press_LoadFile2BufAndGetFileCheckSum_button(1, ref pbinary_file_checksum, this);
+            int return_code = epf.on_press_LoadFile2BufAndGetFileCheckSum_button(1, ref pbinary_file_checksum, this);
 
             if ( return_code == 0 )
             { 
@@ -313,15 +311,11 @@ namespace BiosFlash
                     return ;
                 }
                 UnicodeEncoding ue = new UnicodeEncoding();
-                Byte[] temp_byte;
-                temp_byte = ue.GetBytes(filename);
+                Byte[] temp_byte = ue.GetBytes(filename);
                 // The path is stored as UTF-16 bytes followed by 100 zero bytes, which end the
                 // string. For example, "C:\a.bin" is 8 chars, so 16 bytes plus 100 gives a
                 // 116-byte buffer.
                 this.epf.image_file_name = new byte[(temp_byte.Length + 100)];
-                for( int j=0; j<this.epf.image_file_name.Length; j++ )
-                    this.epf.image_file_name[j] = 0;
-                temp_byte = ue.GetBytes(filename);
                 for (int i = 0; i < temp_byte.Length; i++)
                     this.epf.image_file_name[i] = temp_byte[i];
 				// For vendor 1, every visible block is pre-checked and the default button is
@@ -458,12 +452,8 @@ namespace BiosFlash
                     return;
                 }
                 UnicodeEncoding ue = new UnicodeEncoding();
-                Byte[] temp_byte;
-                temp_byte = ue.GetBytes(filename);
+                Byte[] temp_byte = ue.GetBytes(filename);
                 this.epf.image_file_name = new byte[(temp_byte.Length + 100)];
-                for (int j = 0; j < this.epf.image_file_name.Length; j++)
-                    this.epf.image_file_name[j] = 0;
-                temp_byte = ue.GetBytes(filename);
                 for (int i = 0; i < temp_byte.Length; i++)
                     this.epf.image_file_name[i] = temp_byte[i];
 

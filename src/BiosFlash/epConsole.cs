@@ -218,7 +218,7 @@ namespace BiosFlash
         {
             uint chk_sum = 0;
             int return_value = 0;
-            if (g_platform_ok == true)
+            if (g_platform_ok)
             {
                  return_value = epf.on_press_LoadFile2BufAndGetFileCheckSum_button(2, ref chk_sum, null);                    
             }
@@ -244,11 +244,9 @@ namespace BiosFlash
                 // The buffer is 100 bytes longer than the encoded name, so it always ends in zero
                 // bytes. A 10 character path gives 20 UTF-16 bytes in a 120 byte buffer.
                 epf.image_file_name = new byte[utf16Bytes.Length + 100];
-                for (int i = 0; i < epf.image_file_name.Length; i++) epf.image_file_name[i] = 0x00;
-                utf16Bytes = utf16.GetBytes(str2);
                 for (int i = 0; i < utf16Bytes.Length; i++) epf.image_file_name[i] = utf16Bytes[i];
 
-                flash_thread = new Thread(new ThreadStart((ThreadProc)));
+                flash_thread = new Thread(new ThreadStart(ThreadProc));
                 flash_thread.Start();
                 flash_thread.Join();
             }
@@ -266,13 +264,11 @@ namespace BiosFlash
                 UnicodeEncoding utf16 = new UnicodeEncoding();
                 byte[] utf16Bytes = utf16.GetBytes(str2);
                 epf.image_file_name = new byte[utf16Bytes.Length + 100];
-                for (int i = 0; i < epf.image_file_name.Length; i++) epf.image_file_name[i] = 0x00;
-                utf16Bytes = utf16.GetBytes(str2);
                 for (int i = 0; i < utf16Bytes.Length; i++) epf.image_file_name[i] = utf16Bytes[i];
 
                 // Must be set before the thread starts, since ThreadProc and the write read it.
                 this.g_flash_mode = flash_mode;
-                flash_thread = new Thread(new ThreadStart((ThreadProc)));
+                flash_thread = new Thread(new ThreadStart(ThreadProc));
                 flash_thread.Start();
                 flash_thread.Join();                
             }
@@ -288,7 +284,7 @@ namespace BiosFlash
             if (!g_get_flash_string_start)
             {
                 this.g_load_secure_string_from_flash_rom_flag = 1;
-                flash_thread = new Thread(new ThreadStart((ThreadProc)));
+                flash_thread = new Thread(new ThreadStart(ThreadProc));
                 flash_thread.Start();
                 flash_thread.Join();
                 
@@ -313,7 +309,7 @@ namespace BiosFlash
                 string[] secure_datas = str.Split(':');
                 // Only the part before the first colon is stored. "abc:def" stores "abc".
                 this.g_secure_string = secure_datas[0];
-                flash_thread = new Thread(new ThreadStart((ThreadProc)));
+                flash_thread = new Thread(new ThreadStart(ThreadProc));
                 flash_thread.Start();
                 flash_thread.Join();
             }

@@ -1,4 +1,3 @@
-using BiosFlash;
 using System.Text;
 using System.Windows.Forms;
 using System;
