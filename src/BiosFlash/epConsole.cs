@@ -158,7 +158,7 @@ namespace BiosFlash
             if (g_platform_ok)
             {
                 int flash_mode = 0;
-                // Bit 4 is always set; bit 1 is added only for mode 2, the boot block write.
+                // The main block (4) is always written, and the boot block (1) too in mode 2.
                 flash_mode |= 4;
                 if (g_flash_mode == 2)
                 {
