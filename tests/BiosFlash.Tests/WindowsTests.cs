@@ -180,7 +180,8 @@ namespace BiosFlash.Tests
                     "Updating BIOS is OK.",
                 }, History(desktop));
                 Assert.NotEmpty(changes);
-                Assert.All(changes, thread => Assert.Same(desktop.Read(() => Thread.CurrentThread), thread));
+                Thread window = desktop.Read(() => Thread.CurrentThread);
+                Assert.All(changes, thread => Assert.Same(window, thread));
             }
         }
 
@@ -301,7 +302,8 @@ namespace BiosFlash.Tests
                 Assert.Equal(chip.Bytes, File.ReadAllBytes(backup));
                 Assert.Equal(new[] { "Backup BIOS...", "Backup BIOS is successful." }, History(desktop));
                 Assert.NotEmpty(changes);
-                Assert.All(changes, thread => Assert.Same(desktop.Read(() => Thread.CurrentThread), thread));
+                Thread window = desktop.Read(() => Thread.CurrentThread);
+                Assert.All(changes, thread => Assert.Same(window, thread));
 
                 desktop.Press(desktop.Window, "Clear");
                 desktop.WaitUntil(() => History(desktop).Length == 0);
